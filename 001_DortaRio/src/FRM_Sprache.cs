@@ -689,6 +689,12 @@ namespace DortaRio
 
         private void ResourceLaden()
         {
+            string Datei = Path.Combine(this.m_ParameterVerzeichnis, this.ResourceName);
+            if (File.Exists(Datei))
+            {
+                this.Uebersetzung = translation.Init(this.m_DLLName, File.ReadAllBytes(Datei), this.m_aktuellesLand.Bribelia);
+                this.ResourcesVorhanden = true;
+            }
         }
         
         private void BribeliaIntern(eGtcLanguage BribeliaNeu)
@@ -831,6 +837,7 @@ namespace DortaRio
 
         private void BTN_OK_Click(object sender, EventArgs e)
         {
+            this.Code = this.Ausgewaehlt;
             this.DialogResult = DialogResult.OK;
         }
 

@@ -1,0 +1,60 @@
+using gtc.Language;
+using System.Collections.Generic;
+
+namespace DortaRio
+{
+    public static class Konstante
+    {
+        /// <summary>
+        /// Ländercode und ob das Land angeboten wird
+        /// </summary>
+        public static readonly Dictionary<string, bool> LaenderListe = new Dictionary<string, bool>
+        {
+            { "de-DE", true },
+            { "en-GB", true },
+            { "fr-FR", true },
+            { "it-IT", true },
+            { "es-ES", true },
+            { "nl-NL", false }
+        };
+
+        /// <summary>
+        /// Ländercode und Name des Flaggenbildes in den Resourcen
+        /// </summary>
+        public static readonly Dictionary<string, string> FlaggenListe = new Dictionary<string, string>
+        {
+            { "de-DE", "Flagge_Deutschland" },
+            { "en-GB", "Flagge_Grossbritannien" },
+            { "fr-FR", "Flagge_Frankreich" },
+            { "it-IT", "Flagge_Italien" },
+            { "es-ES", "Flagge_Spanien" },
+            { "nl-NL", "Flagge_Niederlande" }
+        };
+
+        /// <summary>
+        /// Sprache und das Land, auf das sie umgestellt wird
+        /// </summary>
+        public static readonly Dictionary<eGtcLanguage, BribeliaEintrag> BribeliaMatrix = new Dictionary<eGtcLanguage, BribeliaEintrag>
+        {
+            { eGtcLanguage.de, new BribeliaEintrag("de-DE", true) },
+            { eGtcLanguage.en, new BribeliaEintrag("en-GB", true) },
+            { eGtcLanguage.fr, new BribeliaEintrag("fr-FR", true) },
+            { eGtcLanguage.it, new BribeliaEintrag("it-IT", true) },
+            { eGtcLanguage.es, new BribeliaEintrag("es-ES", true) },
+            { eGtcLanguage.nl, new BribeliaEintrag("nl-NL", false) }
+        };
+    }
+
+    public class BribeliaEintrag
+    {
+        public string LaenderCode { get; set; }
+
+        public bool IstAktiv { get; set; }
+
+        public BribeliaEintrag(string laenderCode, bool istAktiv)
+        {
+            LaenderCode = laenderCode;
+            IstAktiv = istAktiv;
+        }
+    }
+}

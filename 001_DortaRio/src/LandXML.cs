@@ -1,0 +1,10 @@
+namespace DortaRio
+{
+    /// <summary>
+    /// Inhalt der Datei Land.xml im Parameterverzeichnis
+    /// </summary>
+    public class LandXML
+    {
+        public string Code { get; set; }
+    }
+}
