@@ -1383,7 +1383,7 @@ namespace TALVARO
 
                             NLocSerialize.SerializeToXML(actAll, anna_path);
 
-                            File.Delete(singleDirHome);
+                            File.Delete(singleDirHome + "\\" + wordDir + ".xml");
                             s++;
 
 
