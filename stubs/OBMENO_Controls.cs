@@ -9,7 +9,6 @@ namespace OBMENO_Controls
     [Flags]
     public enum Corners
     {
-        None = 0,
         TopLeft = 1,
         TopRight = 2,
         BottomLeft = 4,
