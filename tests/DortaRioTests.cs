@@ -95,6 +95,12 @@ namespace Tests
             Cl_XmlSerDeser<LandXML>.SerializeXmlFile(landDatei, new LandXML { Code = "xx-XX" });
             Assert.Equal("de-DE", new FRM_Sprache().Code);
             Assert.Equal("de-DE", Cl_XmlSerDeser<LandXML>.DeserializeXMLFile(landDatei).Code);
+
+            Cl_XmlSerDeser<LandXML>.SerializeXmlFile(landDatei, new LandXML { Code = "nl-NL" });
+            sprache = new FRM_Sprache();
+            Assert.Equal("de-DE", sprache.Code);
+            Assert.Equal("de-DE", sprache.aktuellesLand.Code);
+            Assert.Equal("de-DE", Cl_XmlSerDeser<LandXML>.DeserializeXMLFile(landDatei).Code);
         }
 
         [Fact]
@@ -107,6 +113,8 @@ namespace Tests
             sprache = new FRM_Sprache();
             sprache.aktuellesLand.BribeliaUmstellen(eGtcLanguage.it);
             Assert.Equal("it-IT", sprache.Code);
+            sprache.aktuellesLand.BribeliaUmstellen(eGtcLanguage.fr);
+            Assert.Equal("fr-FR", sprache.Code);
 
             sprache.Code = "xx-XX";
             Assert.Equal("de-DE", sprache.Code);
@@ -117,6 +125,8 @@ namespace Tests
             Assert.Equal("es-ES", sprache.Code);
             Assert.Equal("ES", sprache.aktuellesLand.Land);
             Assert.Equal(eGtcLanguage.es, sprache.aktuellesLand.Bribelia);
+            sprache.aktuellesLand.BribeliaUmstellen(eGtcLanguage.en);
+            Assert.Equal("en-GB", sprache.Code);
         }
 
         private static byte[] Texte()

@@ -83,6 +83,7 @@ namespace DortaRio
                 }
 
                 this.m_aktuellesLand = einLand(m_Code);
+                this.m_aktuellesLand.BribeliaUmstellen = new BribeliaUmstellen_delegate(this.BribeliaIntern);
                 // This switches the translator to the language part of the code.
                 Uebersetzung.SetLanguage(this.m_aktuellesLand.Bribelia);
             }
@@ -102,6 +103,7 @@ namespace DortaRio
                 // the Code setter, this is not checked against LaenderListe.
                 this.m_Code = this.m_OBMENOCode.ToString().Replace("_", "-");
                 this.m_aktuellesLand = einLand(m_Code);
+                this.m_aktuellesLand.BribeliaUmstellen = new BribeliaUmstellen_delegate(this.BribeliaIntern);
                 Uebersetzung.SetLanguage(this.m_aktuellesLand.Bribelia);
             }
         }
@@ -190,9 +192,7 @@ namespace DortaRio
             InitializeComponent();
             this.m_ParameterVerzeichnis = "C:\\obmeno-pilot-data\\";
             // LesenCode already sets Code and with it m_aktuellesLand, and this call replaces that
-            // instance again. The delegate on the next lines must be attached after the last
-            // replacement, because the Code and OBMENOCode setters create a new Sprache without
-            // it.
+            // instance again, so the delegate is attached below.
             this.m_aktuellesLand = einLand(this.LesenCode(this.m_ParameterVerzeichnis));
 
             // Development mode, in which missing translations show the "**ERR" marker, depends on
@@ -250,7 +250,7 @@ namespace DortaRio
 
         public bool Landverfuegbar(string Land)
         {
-            return Konstante.LaenderListe.ContainsKey(Land);
+            return Konstante.LaenderListe.ContainsKey(Land) && Konstante.LaenderListe[Land];
         }
 
         public static Sprache einLand(string Code)
@@ -333,9 +333,7 @@ namespace DortaRio
                 }
 
                 var temp = Cl_XmlSerDeser<LandXML>.DeserializeXMLFile(Path.Combine(this.m_ParameterVerzeichnis, "Land.xml"));
-                // Landverfuegbar checks only the key, not the active flag. An inactive code passes
-                // here, and the Code setter then falls back to de-DE, while the file and the
-                // returned value keep the inactive code.
+                // An unknown or inactive code is replaced by de-DE.
                 if (this.Landverfuegbar(temp.Code) == false)
                 {
                     // This must be set before SchreibenCode, since that writes
