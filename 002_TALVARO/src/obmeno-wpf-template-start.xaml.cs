@@ -894,10 +894,15 @@ namespace TALVARO
                         string senderName = senderControl.Name;
                         // No row is marked when the mask is cleared or the application closes
                         // right after this save. For other senders, such as the tab or
-                        // BUT_nextEntry, the saved row is marked once its container is loaded.
+                        // BUT_nextEntry, the saved row is marked once its container is loaded,
+                        // or, while the overview is not laid out and has none, once it is visible.
                         if (senderName == "BUT_clear_Maske" || senderName == "OBMENO_Pilot")
                         {
 
+                        }
+                        else if (DgRow == null)
+                        {
+                            DG.IsVisibleChanged += DG_IsVisibleChanged;
                         }
                         else
                         {
@@ -1135,6 +1140,8 @@ namespace TALVARO
             dgEntries.Clear();
 
             DG.ItemsSource = null;
+            // A marking still pending for the emptied grid is dropped.
+            DG.IsVisibleChanged -= DG_IsVisibleChanged;
         }
 
         /// <summary>
@@ -1353,6 +1360,11 @@ namespace TALVARO
                         var p = singleDirHome.Split('\\');
 
                         var wordDir = p.Last();
+                        // Left-over pictures of an unsaved mask, no record.
+                        if (wordDir.StartsWith("_tmp"))
+                        {
+                            continue;
+                        }
                         var anna_path = singleDirHome + "\\" + wordDir + ".xml";
 
 
@@ -1504,6 +1516,12 @@ namespace TALVARO
 
                     if (showMessageBox.DialogResult == System.Windows.Forms.DialogResult.OK)
                     {
+                        Nser = null;
+                        ser_save = null;
+                        ser_datagrid = null;
+                        this.pfadName = null;
+                        this.CurrentHomogenbereichName = null;
+
                         BUT_clear_Click(sender, e);
 
                         TXT_bau.Text = txtPath.Text;
@@ -1515,6 +1533,10 @@ namespace TALVARO
                             var p = singleDirHome.Split('\\');
 
                             var wordDir = p.Last();
+                            if (wordDir.StartsWith("_tmp"))
+                            {
+                                continue;
+                            }
                             var singleDirHomexml = singleDirHome + "\\" + wordDir + ".xml";
 
                             actAll = NLocSerialize.DeSerializeFromXML(singleDirHomexml);
