@@ -52,6 +52,28 @@ namespace Tests
             Assert.NotEqual(Color.FromArgb(255, 204, 0), kacheln.Single(k => k.Name == "de-DE").BackColor);
             Assert.Equal("en-GB", dialog.Code);
             Assert.Equal(eGtcLanguage.en, dialog.aktuellesLand.Bribelia);
+
+            // The inactive nl-NL has no tile, and a click must still select.
+            dialog = new FRM_Sprache();
+            dialog.OBMENOCode = Sprache.DortaRio.nl_NL;
+            Exception fehler = null;
+            dialog.Shown += (s, e) =>
+            {
+                try
+                {
+                    Klick(dialog.Controls.Find("fr-FR", true)[0]);
+                }
+                catch (Exception ex)
+                {
+                    fehler = ex;
+                }
+                ((Button)dialog.Controls.Find("BTN_OK", true)[0]).PerformClick();
+            };
+
+            dialog.ShowDialog();
+
+            Assert.Null(fehler);
+            Assert.Equal("fr-FR", dialog.Code);
         }
 
         [Fact]
@@ -109,6 +131,9 @@ namespace Tests
             FRM_Sprache sprache = new FRM_Sprache();
             sprache.aktuellesLand.BribeliaUmstellen(eGtcLanguage.nl);
             Assert.Equal("de-DE", sprache.Code);
+
+            // Mono's input language has no culture, which LaenderListe does not hold.
+            Assert.Equal("de-DE", new FRM_Sprache(true).aktuellesLand.Code);
 
             sprache = new FRM_Sprache();
             sprache.aktuellesLand.BribeliaUmstellen(eGtcLanguage.it);

@@ -222,8 +222,10 @@ namespace DortaRio
             if (this.m_ausSystem)
             {
                 // Without ausSystem, m_aktuellesLand stays the empty Sprache from the field
-                // initializer and Land.xml is not read.
-                this.m_aktuellesLand = einLand(SystemLesen());
+                // initializer and Land.xml is not read. An input language missing from
+                // LaenderListe falls back to de-DE.
+                string systemCode = SystemLesen();
+                this.m_aktuellesLand = einLand(Konstante.LaenderListe.ContainsKey(systemCode) ? systemCode : "de-DE");
             }
 
             string computerName = System.Environment.UserName.ToLower();
@@ -292,7 +294,9 @@ namespace DortaRio
                 // when an input language for them is installed.
                 foreach (InputLanguage inputLanguage in InputLanguage.InstalledInputLanguages)
                 {
-                    if (Konstante.LaenderListe.ContainsKey(inputLanguage.Culture.IetfLanguageTag) == true)
+                    // Two layouts of one culture give a single entry.
+                    if (Konstante.LaenderListe.ContainsKey(inputLanguage.Culture.IetfLanguageTag) == true &&
+                        Rueckgabe.ContainsKey(inputLanguage.Culture.IetfLanguageTag) == false)
                     {
                         Eintrag = einLand(inputLanguage.Culture.IetfLanguageTag);
                         Rueckgabe.Add(Eintrag.Code, Eintrag);
@@ -788,7 +792,7 @@ namespace DortaRio
                 if (YPos == 3)
                 {
                     YPos = 0;
-                    XPos = 1;
+                    XPos++;
                 }
             }
         }
@@ -814,10 +818,10 @@ namespace DortaRio
                 FormName = dingsi.Name.ToString();
             }
 
-            // Ausgewaehlt must be empty or a key of PanelListe, because the indexer throws
-            // otherwise. The click only moves the highlight; m_aktuellesLand and Land.xml are not
+            // An Ausgewaehlt without a tile, such as an inactive current code, has no highlight to
+            // remove. The click only moves the highlight; m_aktuellesLand and Land.xml are not
             // touched here.
-            if (!string.IsNullOrEmpty(this.Ausgewaehlt))
+            if (!string.IsNullOrEmpty(this.Ausgewaehlt) && this.PanelListe.ContainsKey(this.Ausgewaehlt))
             {
                 this.PanelListe[this.Ausgewaehlt].BackColor = this.FarbeInaktiv;
             }
