@@ -25,10 +25,12 @@ namespace TALVARO
         public static SerializationNHBA DeSerializeFromXML(string path)
         {
             XmlSerializer reader = new XmlSerializer(typeof(SerializationNHBA));
-            StreamReader file = new StreamReader(path);
-            SerializationNHBA nhba = (SerializationNHBA)reader.Deserialize(file);
-            file.Close();
-            return nhba;
+            using (StreamReader file = new StreamReader(path))
+            {
+                SerializationNHBA nhba = (SerializationNHBA)reader.Deserialize(file);
+                file.Close();
+                return nhba;
+            }
         }
     }
 }

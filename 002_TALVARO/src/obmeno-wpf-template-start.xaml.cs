@@ -1349,8 +1349,9 @@ namespace TALVARO
 
 
                     int s = 0;
-                    //directory mit Unterverzeichnisse
-                    foreach (var singleDirHome in Directory.EnumerateDirectories(root_bausteine_path))
+                    //directory mit Unterverzeichnisse; GetDirectories takes the list before any
+                    //folder below is renamed
+                    foreach (var singleDirHome in Directory.GetDirectories(root_bausteine_path))
 
                     {
 
@@ -1396,6 +1397,11 @@ namespace TALVARO
                             NLocSerialize.SerializeToXML(actAll, anna_path);
 
                             File.Delete(singleDirHome + "\\" + wordDir + ".xml");
+                            // The folder takes the file's name, because every path is built as
+                            // <name>\<name>.xml.
+                            Directory.Move(singleDirHome, Controller.GetHomogenbereichFolderPath(TXT_bau.Text, filenameAsdir));
+                            wordDir = filenameAsdir;
+                            anna_path = Controller.GetHomogenbereichXmlPath(TXT_bau.Text, wordDir);
                             s++;
 
 
@@ -1467,6 +1473,7 @@ namespace TALVARO
 
 
 
+                    DG.PreparingCellForEdit -= DG_PreparingCellForEdit;
                     DG.PreparingCellForEdit += new EventHandler<DataGridPreparingCellForEditEventArgs>(DG_PreparingCellForEdit);
                     updateDataDridSerialize = new UpDateDataGridSerialize(UpDateDGserialize);
 
@@ -1586,6 +1593,7 @@ namespace TALVARO
 
 
 
+                        DG.PreparingCellForEdit -= DG_PreparingCellForEdit;
                         DG.PreparingCellForEdit += new EventHandler<DataGridPreparingCellForEditEventArgs>(DG_PreparingCellForEdit);
                         updateDataDridSerialize = new UpDateDataGridSerialize(UpDateDGserialize);
 
@@ -1638,6 +1646,7 @@ namespace TALVARO
 
                 
 
+                DG.PreparingCellForEdit -= DG_PreparingCellForEdit;
                 DG.PreparingCellForEdit += new EventHandler<DataGridPreparingCellForEditEventArgs>(DG_PreparingCellForEdit);
                 updateDataDridSerialize = new UpDateDataGridSerialize(UpDateDGserialize);
 
@@ -1695,15 +1704,15 @@ namespace TALVARO
                 all.Add(sss);
             }
 
-            // A picture is deleted only when no other record lists the same Imipath. Pictures
-            // shared by file name stay.
+            // A picture is deleted from the record's Bilder folder only when no other record
+            // lists the same Imipath. Pictures shared by file name stay.
             foreach (Impath singlePicture in eqsss.Bild)
             {
                 var result = myList_matching_ausserDelete.Exists(x => x.Bild.Exists(v => v.Imipath == singlePicture.Imipath));
 
                 if (result == false)
                 {
-                    File.Delete(singlePicture.Imipath);
+                    File.Delete(Path.Combine(Path.GetDirectoryName(filePath), "Bilder", singlePicture.Imipath));
                 }
             }
 
@@ -1971,6 +1980,7 @@ namespace TALVARO
                 cell.Focus();
                 DG.BeginEdit();
             }
+            DG.CellEditEnding -= DG_CellEditEnding;
             DG.CellEditEnding += DG_CellEditEnding;
         }
 
@@ -2047,6 +2057,14 @@ namespace TALVARO
 
             string fileXml = Controller.GetHomogenbereichXmlPath(TXT_bau.Text, DGEntries_cell.dgtc_path_withoutExtension);
             string tmpBilderPath = Controller.GetHomogenbereichFolderPath(TXT_bau.Text, "_tmp");
+
+            // A new name in the folder-name column renames the record's folder first, so that
+            // the file can be written below it.
+            if (DGEntries_cell.dgtc_path_homogenbereich_folder != Controller.GetHomogenbereichFolderPath(TXT_bau.Text, DGEntries_cell.dgtc_path_withoutExtension))
+            {
+                System.IO.Directory.Move(DGEntries_cell.dgtc_path_homogenbereich_folder, Controller.GetHomogenbereichFolderPath(TXT_bau.Text, DGEntries_cell.dgtc_path_withoutExtension));
+                DGEntries_cell.dgtc_path = Path.Combine(Controller.GetHomogenbereichFolderPath(TXT_bau.Text, DGEntries_cell.dgtc_path_withoutExtension), Path.GetFileName(DGEntries_cell.dgtc_path));
+            }
 
             // Pictures waiting in "_tmp" are moved into this record's Bilder folder.
             if(System.IO.Directory.Exists(tmpBilderPath))
@@ -2364,10 +2382,9 @@ namespace TALVARO
                     // Parsed in the invariant culture after the comma replacement, so "2,4" and
                     // "2.4" compare as equal.
                     double convertzahl = Convert.ToDouble(zahl, cultInfo);
-                    var raa = ucUC_um.Exists(x => Convert.ToDouble(x.uc_TB_umz.Text, cultInfo) == convertzahl);
-                    var raaa = ucUC_um.Exists(x => x.uc_CB_ume.Text == einheit);
-                    var raaaa = ucUC_um.Exists(x => x.uc_TB_umt.Text == text);
-                    if ((raa && raaa && raaaa) || (zahl == "" && text == ""))
+                    // A factor exists when one entry holds the same number, unit and text.
+                    var raa = ucUC_um.Exists(x => Convert.ToDouble(x.uc_TB_umz.Text, cultInfo) == convertzahl && x.uc_CB_ume.Text == einheit && x.uc_TB_umt.Text == text);
+                    if (raa || (zahl == "" && text == ""))
                     {
                         using (ObmenoMessageBox showMessageBox = new ObmenoMessageBox(MsgTitle.Information, ButLayout.OK, "\r\nUmrechnungsfaktor mit den Einträgen,\n" + ctrlum.uc_TB_umz.Text + ", und ," + ctrlum.uc_TB_umt.Text + ", existiert schon. \nEintrag ist gelöscht.\r\n", new System.Drawing.Point(0, 0), new System.Drawing.Size(720, 560)))
                         {

@@ -42,7 +42,8 @@ namespace TALVARO.Basisklassen
         /// </summary>
         public static void AushubAddController(UserControl_Aushub_add ctrl, string aushubWort)
         {
-            PopUp_Aushub popUpAushub = new PopUp_Aushub();
+            // The popup that holds ctrl, from which a rejected control is removed.
+            PopUp_Aushub popUpAushub = (PopUp_Aushub)Window.GetWindow(ctrl);
 
             if (Basisklassen.Controller.AushubList.ListAushub.Exists(x => x.Eintrag == aushubWort) || aushubWort == "")
             {

@@ -86,11 +86,14 @@ namespace TALVARO.Basisklassen
             // The file must hold a DataUserConfig root as written by SerializeToXML; any other
             // content makes Deserialize throw.
             System.Xml.Serialization.XmlSerializer reader = new XmlSerializer(typeof(DataUserConfig));
-            StreamReader file = new StreamReader(path);
-            DataUserConfig usCoList;
-            usCoList = (DataUserConfig)reader.Deserialize(file);
-            file.Close();
-            return usCoList;
+            // using closes the file also when Deserialize throws.
+            using (StreamReader file = new StreamReader(path))
+            {
+                DataUserConfig usCoList;
+                usCoList = (DataUserConfig)reader.Deserialize(file);
+                file.Close();
+                return usCoList;
+            }
         }
     }
 }

@@ -104,7 +104,8 @@ namespace TALVARO.Basisklassen
                         }
                         //Nachfolgend werden Directorys aufgelistet und vorhandene serialisierte Daten in den
                         //Datagrid eingetragen.
-                        foreach(string Ordname in Directory.EnumerateDirectories(startPathHomogenBereiche))
+                        // GetDirectories takes the list before any folder below is renamed.
+                        foreach(string Ordname in Directory.GetDirectories(startPathHomogenBereiche))
                         {
                             // Last path segment, which is the folder name itself.
                             string onlyOrdName = Ordname.Split('\\').Last();
@@ -136,7 +137,9 @@ namespace TALVARO.Basisklassen
                                     string oldPath = path;
                                     // Records without an Identifikator are saved again as
                                     // folder_key.xml and the old file is deleted afterwards, so a
-                                    // failed save leaves the original file in place.
+                                    // failed save leaves the original file in place. The folder is
+                                    // then renamed to folder_key as well, because every path is
+                                    // built as <name>\<name>.xml.
                                     string oldfilename = Path.GetFileNameWithoutExtension(path);
                                     string newFileName = oldfilename + "_" + hashedKey;
                                     path = Path.Combine(Path.GetDirectoryName(path), newFileName + ".xml");
@@ -148,11 +151,14 @@ namespace TALVARO.Basisklassen
                                     NLocSerialize.SerializeToXML(Controller.actAllController, path);
                                     //löschen - neue xml-Datei mit hashId wurde angelegt
                                     File.Delete(oldPath);
+                                    Directory.Move(Ordname, Path.Combine(startPathHomogenBereiche, newFileName));
+                                    onlyOrdName = newFileName;
+                                    path = Controller.GetHomogenbereichXmlPath(obmeno_Init.TXT_bau.Text, onlyOrdName);
                                     counter++;
                                 }
 
-                                // key is the file name without extension; after renaming it ends
-                                // with the _key suffix.
+                                // key is the file name without extension, the same as the folder
+                                // name; after renaming both end with the _key suffix.
                                 string key = Path.GetFileNameWithoutExtension(path);
 
 
@@ -189,6 +195,7 @@ namespace TALVARO.Basisklassen
                         // ItemsSource is set only after all folders are read, so the grid binds to
                         // the complete list.
                         obmeno_Init.DG.ItemsSource = Controller.dgEntriesController;
+                        obmeno_Init.DG.PreparingCellForEdit -= obmeno_Init.DG_PreparingCellForEdit;
                         obmeno_Init.DG.PreparingCellForEdit += obmeno_Init.DG_PreparingCellForEdit;
                         obmeno_Init.updateDataDridSerialize = obmeno_Init.UpDateDGserialize;
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Media;
@@ -16,7 +17,7 @@ namespace TALVARO.Basisklassen
             get
             {
                 // Reading style returns the stored instance after adding the CornerRadius setter
-                // to it; a style assigned through the setter is extended the same way.
+                // to it once; a style assigned through the setter is extended the same way.
                 return setter_style_Border();
             }
             set
@@ -27,6 +28,12 @@ namespace TALVARO.Basisklassen
 
         public Style setter_style_Border()
         {
+            // A style that already has the setter, or is sealed because it is in use, is
+            // returned as it is.
+            if (_style.IsSealed || _style.Setters.OfType<Setter>().Any(x => x.Property == Border.CornerRadiusProperty))
+            {
+                return _style;
+            }
             _style.TargetType = typeof(Border);
             // A radius of 5 rounds all four corners equally.
             _style.Setters.Add(new Setter(Border.CornerRadiusProperty, new CornerRadius(5)));

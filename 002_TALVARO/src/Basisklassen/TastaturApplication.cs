@@ -44,6 +44,7 @@ namespace TALVARO.Basisklassen
                     outputText = inputText;
                 }
                 outputText = tb.Text;
+                ta.Dispose();
             }
             else
             {
@@ -54,6 +55,7 @@ namespace TALVARO.Basisklassen
                     ta.Dispose();
                 }
                 else outputText = tb.Text;
+                ta.Dispose();
 
             }
 
