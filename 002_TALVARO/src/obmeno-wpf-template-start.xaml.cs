@@ -2060,10 +2060,10 @@ namespace TALVARO
 
             // A new name in the folder-name column renames the record's folder first, so that
             // the file can be written below it.
-            if (DGEntries_cell.dgtc_path_homogenbereich_folder != Controller.GetHomogenbereichFolderPath(TXT_bau.Text, DGEntries_cell.dgtc_path_withoutExtension))
+            if (DGEntries_cell.dgtc_path_homogenbereich_folder != Path.GetDirectoryName(fileXml))
             {
-                System.IO.Directory.Move(DGEntries_cell.dgtc_path_homogenbereich_folder, Controller.GetHomogenbereichFolderPath(TXT_bau.Text, DGEntries_cell.dgtc_path_withoutExtension));
-                DGEntries_cell.dgtc_path = Path.Combine(Controller.GetHomogenbereichFolderPath(TXT_bau.Text, DGEntries_cell.dgtc_path_withoutExtension), Path.GetFileName(DGEntries_cell.dgtc_path));
+                System.IO.Directory.Move(DGEntries_cell.dgtc_path_homogenbereich_folder, Path.GetDirectoryName(fileXml));
+                DGEntries_cell.dgtc_path = Path.Combine(Path.GetDirectoryName(fileXml), Path.GetFileName(DGEntries_cell.dgtc_path));
             }
 
             // Pictures waiting in "_tmp" are moved into this record's Bilder folder.
