@@ -51,7 +51,7 @@ namespace Tests
             Assert.Equal(Color.FromArgb(255, 204, 0), kacheln.Single(k => k.Name == "en-GB").BackColor);
             Assert.NotEqual(Color.FromArgb(255, 204, 0), kacheln.Single(k => k.Name == "de-DE").BackColor);
             Assert.Equal("en-GB", dialog.Code);
-            Assert.Equal(eGtcLanguage.en, dialog.aktuellesLand.Bribelia);
+            Assert.Equal(eGtcLanguage.en, dialog.aktuellesLand.GtcLanguage);
 
             // The inactive nl-NL has no tile, and a click must still select.
             dialog = new FRM_Sprache();
@@ -126,19 +126,19 @@ namespace Tests
         }
 
         [Fact]
-        public void Regeln_fuer_Code_OBMENOCode_und_BribeliaUmstellen()
+        public void Regeln_fuer_Code_OBMENOCode_und_GtcLanguageUmstellen()
         {
             FRM_Sprache sprache = new FRM_Sprache();
-            sprache.aktuellesLand.BribeliaUmstellen(eGtcLanguage.nl);
+            sprache.aktuellesLand.GtcLanguageUmstellen(eGtcLanguage.nl);
             Assert.Equal("de-DE", sprache.Code);
 
             // Mono's input language has no culture, which LaenderListe does not hold.
             Assert.Equal("de-DE", new FRM_Sprache(true).aktuellesLand.Code);
 
             sprache = new FRM_Sprache();
-            sprache.aktuellesLand.BribeliaUmstellen(eGtcLanguage.it);
+            sprache.aktuellesLand.GtcLanguageUmstellen(eGtcLanguage.it);
             Assert.Equal("it-IT", sprache.Code);
-            sprache.aktuellesLand.BribeliaUmstellen(eGtcLanguage.fr);
+            sprache.aktuellesLand.GtcLanguageUmstellen(eGtcLanguage.fr);
             Assert.Equal("fr-FR", sprache.Code);
 
             sprache.Code = "xx-XX";
@@ -149,8 +149,8 @@ namespace Tests
             sprache.OBMENOCode = Sprache.DortaRio.es_ES;
             Assert.Equal("es-ES", sprache.Code);
             Assert.Equal("ES", sprache.aktuellesLand.Land);
-            Assert.Equal(eGtcLanguage.es, sprache.aktuellesLand.Bribelia);
-            sprache.aktuellesLand.BribeliaUmstellen(eGtcLanguage.en);
+            Assert.Equal(eGtcLanguage.es, sprache.aktuellesLand.GtcLanguage);
+            sprache.aktuellesLand.GtcLanguageUmstellen(eGtcLanguage.en);
             Assert.Equal("en-GB", sprache.Code);
         }
 

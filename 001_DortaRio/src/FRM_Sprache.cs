@@ -83,9 +83,9 @@ namespace DortaRio
                 }
 
                 this.m_aktuellesLand = einLand(m_Code);
-                this.m_aktuellesLand.BribeliaUmstellen = new BribeliaUmstellen_delegate(this.BribeliaIntern);
+                this.m_aktuellesLand.GtcLanguageUmstellen = new GtcLanguageUmstellen_delegate(this.GtcLanguageIntern);
                 // This switches the translator to the language part of the code.
-                Uebersetzung.SetLanguage(this.m_aktuellesLand.Bribelia);
+                Uebersetzung.SetLanguage(this.m_aktuellesLand.GtcLanguage);
             }
         }
 
@@ -103,8 +103,8 @@ namespace DortaRio
                 // the Code setter, this is not checked against LaenderListe.
                 this.m_Code = this.m_OBMENOCode.ToString().Replace("_", "-");
                 this.m_aktuellesLand = einLand(m_Code);
-                this.m_aktuellesLand.BribeliaUmstellen = new BribeliaUmstellen_delegate(this.BribeliaIntern);
-                Uebersetzung.SetLanguage(this.m_aktuellesLand.Bribelia);
+                this.m_aktuellesLand.GtcLanguageUmstellen = new GtcLanguageUmstellen_delegate(this.GtcLanguageIntern);
+                Uebersetzung.SetLanguage(this.m_aktuellesLand.GtcLanguage);
             }
         }
 
@@ -170,7 +170,7 @@ namespace DortaRio
                 // The translator is replaced by one built from the whole stream buffer, using
                 // m_DLLName and the current language, so DLLName and the language must be set
                 // before this.
-                this.Uebersetzung = translation.Init(this.m_DLLName, this.m_ResourceStream.ToArray(), this.m_aktuellesLand.Bribelia);
+                this.Uebersetzung = translation.Init(this.m_DLLName, this.m_ResourceStream.ToArray(), this.m_aktuellesLand.GtcLanguage);
                 this.ResourcesVorhanden = true;
             }
         }
@@ -198,10 +198,10 @@ namespace DortaRio
             // Development mode, in which missing translations show the "**ERR" marker, depends on
             // the lower-cased Windows user name containing one of the listed names. The
             // Entwicklung setter can override it later.
-            string computerName = System.Environment.UserName.ToLower();
-            if (computerName.Contains("entwickler_eins") == true ||
-                computerName.Contains("entwickler_zwei") == true ||
-                computerName.Contains("entwickler_drei") == true)
+            string benutzerName = System.Environment.UserName.ToLower();
+            if (benutzerName.Contains("entwickler_eins") == true ||
+                benutzerName.Contains("entwickler_zwei") == true ||
+                benutzerName.Contains("entwickler_drei") == true)
             {
                 this.m_Entwicklung = true;
             }
@@ -210,7 +210,7 @@ namespace DortaRio
                 this.m_Entwicklung = false;
             }
 
-            m_aktuellesLand.BribeliaUmstellen = new BribeliaUmstellen_delegate(this.BribeliaIntern);
+            m_aktuellesLand.GtcLanguageUmstellen = new GtcLanguageUmstellen_delegate(this.GtcLanguageIntern);
             this.ResourceLaden();
         }
 
@@ -228,10 +228,10 @@ namespace DortaRio
                 this.m_aktuellesLand = einLand(Konstante.LaenderListe.ContainsKey(systemCode) ? systemCode : "de-DE");
             }
 
-            string computerName = System.Environment.UserName.ToLower();
-            if (computerName.Contains("entwickler_eins") == true ||
-                computerName.Contains("entwickler_zwei") == true ||
-                computerName.Contains("entwickler_drei") == true)
+            string benutzerName = System.Environment.UserName.ToLower();
+            if (benutzerName.Contains("entwickler_eins") == true ||
+                benutzerName.Contains("entwickler_zwei") == true ||
+                benutzerName.Contains("entwickler_drei") == true)
             {
                 this.m_Entwicklung = true;
             }
@@ -240,7 +240,7 @@ namespace DortaRio
                 this.m_Entwicklung = false;
             }
 
-            m_aktuellesLand.BribeliaUmstellen = new BribeliaUmstellen_delegate(this.BribeliaIntern);
+            m_aktuellesLand.GtcLanguageUmstellen = new GtcLanguageUmstellen_delegate(this.GtcLanguageIntern);
             this.ResourceLaden();
         }
 
@@ -275,7 +275,7 @@ namespace DortaRio
 
             // SprachCode is parsed case-insensitively, and Enum.Parse throws when no eGtcLanguage
             // member matches.
-            temp.Bribelia = (gtc.Language.eGtcLanguage)Enum.Parse(typeof(gtc.Language.eGtcLanguage), temp.SprachCode, true);
+            temp.GtcLanguage = (gtc.Language.eGtcLanguage)Enum.Parse(typeof(gtc.Language.eGtcLanguage), temp.SprachCode, true);
 
             return temp;
         }
@@ -663,16 +663,16 @@ namespace DortaRio
         /// </summary>
         public bool TextVorhanden(string KeyTabelle)
         {
-            string VigaId = string.Empty;
+            string UebersetzterText = string.Empty;
 
-            VigaId = this.Uebersetzung.Translate(KeyTabelle);
+            UebersetzterText = this.Uebersetzung.Translate(KeyTabelle);
 
-            if (string.IsNullOrEmpty(VigaId))
+            if (string.IsNullOrEmpty(UebersetzterText))
             {
-                VigaId = "**ERR";
+                UebersetzterText = "**ERR";
             }
 
-            if (VigaId.StartsWith("**ERR"))
+            if (UebersetzterText.StartsWith("**ERR"))
             {
                 return false;
             }
@@ -694,21 +694,21 @@ namespace DortaRio
             string Datei = Path.Combine(this.m_ParameterVerzeichnis, this.ResourceName);
             if (File.Exists(Datei))
             {
-                this.Uebersetzung = translation.Init(this.m_DLLName, File.ReadAllBytes(Datei), this.m_aktuellesLand.Bribelia);
+                this.Uebersetzung = translation.Init(this.m_DLLName, File.ReadAllBytes(Datei), this.m_aktuellesLand.GtcLanguage);
                 this.ResourcesVorhanden = true;
             }
         }
         
-        private void BribeliaIntern(eGtcLanguage BribeliaNeu)
+        private void GtcLanguageIntern(eGtcLanguage GtcLanguageNeu)
         {
             string zuSetzen = "de-DE";
-            // A language missing from BribeliaMatrix or marked inactive maps to de-DE, and the
+            // A language missing from GtcLanguageMatrix or marked inactive maps to de-DE, and the
             // Code setter checks the result again against LaenderListe.
-            if (Konstante.BribeliaMatrix.ContainsKey(BribeliaNeu))
+            if (Konstante.GtcLanguageMatrix.ContainsKey(GtcLanguageNeu))
             {
-                if (Konstante.BribeliaMatrix[BribeliaNeu].IstAktiv)
+                if (Konstante.GtcLanguageMatrix[GtcLanguageNeu].IstAktiv)
                 {
-                    zuSetzen = Konstante.BribeliaMatrix[BribeliaNeu].LaenderCode;
+                    zuSetzen = Konstante.GtcLanguageMatrix[GtcLanguageNeu].LaenderCode;
                 }
             }
 

@@ -34,24 +34,24 @@ namespace DortaRio
         /// <summary>
         /// Sprache und das Land, auf das sie umgestellt wird
         /// </summary>
-        public static readonly Dictionary<eGtcLanguage, BribeliaEintrag> BribeliaMatrix = new Dictionary<eGtcLanguage, BribeliaEintrag>
+        public static readonly Dictionary<eGtcLanguage, GtcLanguageEintrag> GtcLanguageMatrix = new Dictionary<eGtcLanguage, GtcLanguageEintrag>
         {
-            { eGtcLanguage.de, new BribeliaEintrag("de-DE", true) },
-            { eGtcLanguage.en, new BribeliaEintrag("en-GB", true) },
-            { eGtcLanguage.fr, new BribeliaEintrag("fr-FR", true) },
-            { eGtcLanguage.it, new BribeliaEintrag("it-IT", true) },
-            { eGtcLanguage.es, new BribeliaEintrag("es-ES", true) },
-            { eGtcLanguage.nl, new BribeliaEintrag("nl-NL", false) }
+            { eGtcLanguage.de, new GtcLanguageEintrag("de-DE", true) },
+            { eGtcLanguage.en, new GtcLanguageEintrag("en-GB", true) },
+            { eGtcLanguage.fr, new GtcLanguageEintrag("fr-FR", true) },
+            { eGtcLanguage.it, new GtcLanguageEintrag("it-IT", true) },
+            { eGtcLanguage.es, new GtcLanguageEintrag("es-ES", true) },
+            { eGtcLanguage.nl, new GtcLanguageEintrag("nl-NL", false) }
         };
     }
 
-    public class BribeliaEintrag
+    public class GtcLanguageEintrag
     {
         public string LaenderCode { get; set; }
 
         public bool IstAktiv { get; set; }
 
-        public BribeliaEintrag(string laenderCode, bool istAktiv)
+        public GtcLanguageEintrag(string laenderCode, bool istAktiv)
         {
             LaenderCode = laenderCode;
             IstAktiv = istAktiv;

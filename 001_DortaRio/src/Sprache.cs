@@ -3,7 +3,7 @@ using System.Drawing;
 
 namespace DortaRio
 {
-    public delegate void BribeliaUmstellen_delegate(eGtcLanguage BribeliaNeu);
+    public delegate void GtcLanguageUmstellen_delegate(eGtcLanguage GtcLanguageNeu);
 
     /// <summary>
     /// Ein Land der Länderliste mit seiner Sprache und seinen Flaggen.
@@ -30,7 +30,7 @@ namespace DortaRio
 
         public string Land { get; set; } = "DE";
 
-        public eGtcLanguage Bribelia { get; set; }
+        public eGtcLanguage GtcLanguage { get; set; }
 
         public Image Bild_32 { get; set; }
 
@@ -38,6 +38,6 @@ namespace DortaRio
 
         public Image Bild_64 { get; set; }
 
-        public BribeliaUmstellen_delegate BribeliaUmstellen { get; set; }
+        public GtcLanguageUmstellen_delegate GtcLanguageUmstellen { get; set; }
     }
 }
