@@ -403,8 +403,7 @@ namespace TALVARO
         public void ToughPad()
         {
 
-            bool check = Controller.IsToughpadStatic;
-            if (check)
+            if (Controller.IsToughpadStatic)
             {
                 TastaturClickTxtBox t = new TastaturClickTxtBox();
                 t.ClickTxtBoxComBnd();
@@ -517,7 +516,7 @@ namespace TALVARO
         /// Kommunikation zwischen „cbxElement_SelectionChanged“ 
         /// und „Waehrung_cbx“ 
         /// Hier wird das Element(Zeichenfolge) in der cbx 
-        /// zurückgegeben "waehrung_cbx" und der Variablen -> currString übergeben.
+        /// zurückgegeben "waehrung_cbx" und der Variablen -> dg_cbx_waehrung übergeben.
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -525,7 +524,6 @@ namespace TALVARO
         {
 
             ComboBox obj = sender as ComboBox;
-            string currString = (obj.SelectedItem as Waehrung_cbx).waehrung_cbx;
             dg_cbx_waehrung = (obj.SelectedItem as Waehrung_cbx).waehrung_cbx;
 
 
@@ -535,7 +533,7 @@ namespace TALVARO
         /// Kommunikation zwischen „cbxEin_SelectionChanged“ 
         /// und „Einheit_cbx“ 
         /// Hier wird das Element(Zeichenfolge) in der cbx 
-        /// zurückgegeben "einheit_cbx" und der Variablen -> currString übergeben.
+        /// zurückgegeben "einheit_cbx" und der Variablen -> dg_cbx_einheit übergeben.
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -543,7 +541,6 @@ namespace TALVARO
         {
 
             ComboBox obj = sender as ComboBox;
-            string currString = (obj.SelectedItem as Einheit_cbx).einheit_cbx;
             dg_cbx_einheit = (obj.SelectedItem as Einheit_cbx).einheit_cbx;
 
 
@@ -696,11 +693,9 @@ namespace TALVARO
                             }
                             else
                             {
-                                string zahlRe = null;
                                 // Commas become dots so the invariant parse below reads "2,4" as
                                 // 2.4. "1,000" therefore becomes 1.0, not a thousand.
-                                zahlRe = umrechnung.uc_TB_umz.Text.Replace(',', '.');
-                                umrechnung.uc_TB_umz.Text = zahlRe;
+                                umrechnung.uc_TB_umz.Text = umrechnung.uc_TB_umz.Text.Replace(',', '.');
                             }
                             calc_double_Um_ReProof.Add(new Umrechfaktor_double(Convert.ToDouble(umrechnung.uc_TB_umz.Text, cultInfo), umrechnung.uc_CB_ume.Text, umrechnung.uc_TB_umt.Text));
                         }
@@ -977,8 +972,6 @@ namespace TALVARO
         /// <param name="e"></param>
         private void DG_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            int indexTab = this.TabControl_c1.SelectedIndex;
-            var status = DG.ItemContainerGenerator.Status;
             string newValue = e.NewValue.ToString();
             // Acts only when the grid becomes visible. The handler detaches itself at the end in
             // either case, so it runs once per subscription.
@@ -1011,30 +1004,14 @@ namespace TALVARO
 
         private void DgRow_Loaded(object sender, RoutedEventArgs e)
         {
-            var status = DG.ItemContainerGenerator.Status;
-            var stat = DG.IsVisible;
-
             // While the grid is hidden, marking is deferred to DG_IsVisibleChanged.
             if (DG.IsVisible == true)
             {
-                var a = DgRow;
-
-
-                var b = sender;
-
-
-
                 var DataPresent = (GetVisualChild<DataGridCellsPresenter>(sender as DataGridRow));
-
-                var DataPres = GetVisualChild<DataGridCellsPresenter>(DgRow);
 
                 // The first cell of the row is marked. cellcolor keeps it so handler_ES_DGTC_lv
                 // can reset its colour later.
-                var ceCel = DataPresent.ItemContainerGenerator.ContainerFromIndex(0) as DataGridCell;
                 cellcolor = DataPresent.ItemContainerGenerator.ContainerFromIndex(0) as DataGridCell;
-
-                cellcolor = ceCel;
-
 
                 cellcolor.Background = new SolidColorBrush(Colors.Yellow);
 
@@ -1366,10 +1343,10 @@ namespace TALVARO
                         {
                             continue;
                         }
-                        var anna_path = singleDirHome + "\\" + wordDir + ".xml";
+                        var singleDirHomexml = singleDirHome + "\\" + wordDir + ".xml";
 
 
-                        actAll = NLocSerialize.DeSerializeFromXML(anna_path);
+                        actAll = NLocSerialize.DeSerializeFromXML(singleDirHomexml);
 
                         actAll.CurrentBaustelle = TXT_bau.Text;
                         actAll.FolderName = wordDir;
@@ -1379,36 +1356,33 @@ namespace TALVARO
                             IHash hashXml = new Hash_Divisionsrest(6);
 
 
-                            UnixTimestamp unixTimestampXML = new UnixTimestamp
-                            {
-
-                            };
+                            UnixTimestamp unixTimestampXML = new UnixTimestamp();
 
 
                             // s grows by one for each record given an Identifikator in this run.
                             // Records handled within the same second therefore hash different
                             // inputs: T, T-1, T-2.
                             string divisionHash = hashXml.GetHashAsString(unixTimestampXML.GetCurrentUnixTimestampInSeconds() - s);
-                            string filenameAsdir = Path.GetFileNameWithoutExtension(anna_path) + "_" + divisionHash;
-                            anna_path = Path.Combine(Path.GetDirectoryName(anna_path), filenameAsdir + ".xml");
+                            string filenameAsdir = Path.GetFileNameWithoutExtension(singleDirHomexml) + "_" + divisionHash;
+                            singleDirHomexml = Path.Combine(Path.GetDirectoryName(singleDirHomexml), filenameAsdir + ".xml");
 
                             actAll.Identifikator = divisionHash;
 
-                            NLocSerialize.SerializeToXML(actAll, anna_path);
+                            NLocSerialize.SerializeToXML(actAll, singleDirHomexml);
 
                             File.Delete(singleDirHome + "\\" + wordDir + ".xml");
                             // The folder takes the file's name, because every path is built as
                             // <name>\<name>.xml.
                             Directory.Move(singleDirHome, Controller.GetHomogenbereichFolderPath(TXT_bau.Text, filenameAsdir));
                             wordDir = filenameAsdir;
-                            anna_path = Controller.GetHomogenbereichXmlPath(TXT_bau.Text, wordDir);
+                            singleDirHomexml = Controller.GetHomogenbereichXmlPath(TXT_bau.Text, wordDir);
                             s++;
 
 
 
                         }
 
-                        var fileNameAsDir = Path.GetFileNameWithoutExtension(anna_path);
+                        var fileNameAsDir = Path.GetFileNameWithoutExtension(singleDirHomexml);
 
                         dgEntries.Add(new DGEntries(
 
@@ -1421,7 +1395,7 @@ namespace TALVARO
                        actAll.Calc.Count,
                        actAll.Merk.Count,
                        actAll.Bild.Count,
-                       anna_path,
+                       singleDirHomexml,
                         fileNameAsDir,
                             Controller.GetHomogenbereichFolderPath(TXT_bau.Text, wordDir),
                         TXT_bau.Text));
@@ -1445,12 +1419,12 @@ namespace TALVARO
 
                     // Erstellt einen Ordner "Deleted-Homogenbereiche" im Ordner "deleted". 
 
-                    var pathtobreadcrumb = @"C:\obmeno-pilot-data\deleted\Baustelle";
+                    var rootDirDelete = @"C:\obmeno-pilot-data\deleted\Baustelle";
                     // The folder for deleted records must exist before handler_ES_DGTC_delete
                     // moves a record folder into it.
-                    if (!System.IO.Directory.Exists(System.IO.Path.Combine(pathtobreadcrumb, this.TXT_bau.Text, "Deleted-Homogenbereiche")))
+                    if (!System.IO.Directory.Exists(System.IO.Path.Combine(rootDirDelete, this.TXT_bau.Text, "Deleted-Homogenbereiche")))
                     {
-                        System.IO.Directory.CreateDirectory(System.IO.Path.Combine(pathtobreadcrumb, this.TXT_bau.Text, "Deleted-Homogenbereiche"));
+                        System.IO.Directory.CreateDirectory(System.IO.Path.Combine(rootDirDelete, this.TXT_bau.Text, "Deleted-Homogenbereiche"));
                     }
                     else
                     {
@@ -1686,27 +1660,27 @@ namespace TALVARO
             // Every row's file is read once to find the pictures that other records of the site
             // still list.
             List<SerializationNHBA> myList_matching_ausserDelete = new List<SerializationNHBA>();
-            SerializationNHBA sss = null;
+            SerializationNHBA nhba = null;
             string filePath = ((sender as System.Windows.Controls.DataGridCell).DataContext as DGEntries).dgtc_path;
-            SerializationNHBA eqsss = NLocSerialize.DeSerializeFromXML(filePath);
-            EqualsOverride eso = new EqualsOverride(eqsss);
+            SerializationNHBA nhbaDelete = NLocSerialize.DeSerializeFromXML(filePath);
+            EqualsOverride equalsDelete = new EqualsOverride(nhbaDelete);
 
             foreach (DGEntries x in dgEntries)
             {
-                sss = NLocSerialize.DeSerializeFromXML(x.dgtc_path);
-                if (!eso.Equals(sss))
+                nhba = NLocSerialize.DeSerializeFromXML(x.dgtc_path);
+                if (!equalsDelete.Equals(nhba))
 
                 {
-                    myList_matching_ausserDelete.Add(sss);
+                    myList_matching_ausserDelete.Add(nhba);
 
 
                 }
-                all.Add(sss);
+                all.Add(nhba);
             }
 
             // A picture is deleted from the record's Bilder folder only when no other record
             // lists the same Imipath. Pictures shared by file name stay.
-            foreach (Impath singlePicture in eqsss.Bild)
+            foreach (Impath singlePicture in nhbaDelete.Bild)
             {
                 var result = myList_matching_ausserDelete.Exists(x => x.Bild.Exists(v => v.Imipath == singlePicture.Imipath));
 
@@ -1718,9 +1692,9 @@ namespace TALVARO
 
             myList_matching_ausserDelete = null;
 
-            DGEntries de_x1 = (sender as System.Windows.Controls.DataGridCell).DataContext as DGEntries;
-            var path = de_x1.dgtc_path_homogenbereich_folder;
-            var filePath2 = de_x1.dgtc_path;
+            DGEntries dgEntryDelete = (sender as System.Windows.Controls.DataGridCell).DataContext as DGEntries;
+            var path = dgEntryDelete.dgtc_path_homogenbereich_folder;
+            var filePath2 = dgEntryDelete.dgtc_path;
             var finde_index = dgEntries.FindIndex(x => x.dgtc_path == filePath2);
             if (finde_index == -1)
             {
@@ -1730,7 +1704,7 @@ namespace TALVARO
 
             //Verschieben von File in gelöscht Verzeichnis            
             var gelo = @"C:\obmeno-pilot-data\deleted\Baustelle\" + TXT_bau.Text + @"\Deleted-Homogenbereiche\";
-            var deletePathComplete = System.IO.Path.Combine(gelo, de_x1.dgtc_path_withoutExtension);
+            var deletePathComplete = System.IO.Path.Combine(gelo, dgEntryDelete.dgtc_path_withoutExtension);
 
             // The record folder is moved below "Deleted-Homogenbereiche", which BUT_bau_load_Click
             // creates. If a folder of that name is already there, the record folder is deleted
@@ -1872,8 +1846,7 @@ namespace TALVARO
 
 
 
-            var a = this.pfadName;
-            DGdeSerHBA = NLocSerialize.DeSerializeFromXML(a);
+            DGdeSerHBA = NLocSerialize.DeSerializeFromXML(this.pfadName);
 
             // Every record must hold at least one Bezeichnung and one Einheit; BUT_Nok_Click
             // always writes exactly one of each.
@@ -1995,14 +1968,6 @@ namespace TALVARO
         /// <param name="dgcell"></param>
         public void UpDateDGserialize(DataGridCell dgcell)
         {
-            var cellContent = dgcell.Content;
-
-            object Yyy = dgcell.Content;
-            var t = Yyy.GetType().Name;
-
-            Type p = dgcell.Column.Header.GetType();
-            String col1 = dgcell.Column.Header.ToString();
-
             String op = (dgcell.Column.Header as String).ToString();
             // The cases must match the XAML headers exactly, where &#10; stands for "\n". If a
             // header is changed in the XAML only, edits in that column are no longer written.
@@ -2048,8 +2013,6 @@ namespace TALVARO
                 default:
                     break;
             }
-
-            Type p1 = (dgcell.DataContext as DGEntries).GetType();
 
             var DGEntries_cell = dgcell.DataContext as DGEntries;
             var bezLV = DGEntries_cell.dgtc_lv;
@@ -2186,8 +2149,7 @@ namespace TALVARO
         private void handler_ES_DGTC_bild(Object sender, MouseEventArgs e)
         {
             DGEntries dgD = (sender as System.Windows.Controls.DataGridCell).DataContext as DGEntries;
-            var a = dgD.dgtc_path;
-            DGdeSerHBA = NLocSerialize.DeSerializeFromXML(a);
+            DGdeSerHBA = NLocSerialize.DeSerializeFromXML(dgD.dgtc_path);
 
             // As in the other readers here, CurrentBaustelle and FolderName are overwritten from
             // the row after reading, so the row's site and folder take precedence over the file.
@@ -2205,8 +2167,7 @@ namespace TALVARO
         /// <param name="e"></param>
         private void handler_ES_DGTC_merkmale(Object sender, MouseEventArgs e)
         {
-            var a = ((sender as System.Windows.Controls.DataGridCell).DataContext as DGEntries).dgtc_path;
-            DGdeSerHBA = NLocSerialize.DeSerializeFromXML(a);
+            DGdeSerHBA = NLocSerialize.DeSerializeFromXML(((sender as System.Windows.Controls.DataGridCell).DataContext as DGEntries).dgtc_path);
 
 
             PopUp_Merkmale popup = new PopUp_Merkmale(DGdeSerHBA);
@@ -2373,9 +2334,7 @@ namespace TALVARO
                     }
                     else
                     {
-                        string zahlRe = null;
-                        zahlRe = zahl.Replace(',', '.');
-                        zahl = zahlRe;
+                        zahl = zahl.Replace(',', '.');
                     }
 
 
@@ -2383,8 +2342,8 @@ namespace TALVARO
                     // "2.4" compare as equal.
                     double convertzahl = Convert.ToDouble(zahl, cultInfo);
                     // A factor exists when one entry holds the same number, unit and text.
-                    var raa = ucUC_um.Exists(x => Convert.ToDouble(x.uc_TB_umz.Text, cultInfo) == convertzahl && x.uc_CB_ume.Text == einheit && x.uc_TB_umt.Text == text);
-                    if (raa || (zahl == "" && text == ""))
+                    var sameold = ucUC_um.Exists(x => Convert.ToDouble(x.uc_TB_umz.Text, cultInfo) == convertzahl && x.uc_CB_ume.Text == einheit && x.uc_TB_umt.Text == text);
+                    if (sameold || (zahl == "" && text == ""))
                     {
                         using (ObmenoMessageBox showMessageBox = new ObmenoMessageBox(MsgTitle.Information, ButLayout.OK, "\r\nUmrechnungsfaktor mit den Einträgen,\n" + ctrlum.uc_TB_umz.Text + ", und ," + ctrlum.uc_TB_umt.Text + ", existiert schon. \nEintrag ist gelöscht.\r\n", new System.Drawing.Point(0, 0), new System.Drawing.Size(720, 560)))
                         {
@@ -2486,7 +2445,6 @@ namespace TALVARO
 
         private void ReturnClick(UserControl_Merkmal ctrl)
         {
-            int index = ITC_merk.Items.IndexOf(ctrl);
             // transferCtrl hands the control to BUT_uc_Merk_delete_Click1, which clears it after
             // use.
             transferCtrl = ctrl;
@@ -2737,9 +2695,8 @@ namespace TALVARO
             }
 
             string abnehmen_path = string.Empty;
-            var TestSelScore = LVW_image.SelectedItem;
+            var selectedBild = LVW_image.SelectedItem;
             var index = LVW_image.SelectedIndex;
-            var raaaa = LVW_image.Items.IndexOf(TestSelScore);
             // The selected index, not ctrl, decides which entry goes. Nothing happens when no
             // picture is selected.
             if (index == -1)
@@ -2756,7 +2713,7 @@ namespace TALVARO
                 liste.RemoveAt(index);
                 imageList.RemoveAt(index);
                 ucUC_bild_List.Remove(ctrl);
-                LVW_image.Items.Remove(TestSelScore);
+                LVW_image.Items.Remove(selectedBild);
                 LVW_image.SelectedValue = null;
 
                 // The file is removed from disk at once, independent of saving the record.
@@ -2851,9 +2808,6 @@ namespace TALVARO
                 // with its own row.
                 if (this.pfadName != null)
                 {
-                    int OldIndex = this.dgEntries.FindIndex(x => x.dgtc_path == this.pfadName);
-
-
                     foreach (DGEntries dg in dgEntries)
                     {
                         if (dg.dgtc_path != this.pfadName)

@@ -50,12 +50,9 @@ namespace TALVARO.Basisklassen
         public Aushub()
         {
         }
-        /// <summary>
-        /// The first argument is stored unchanged as isChecked.
-        /// </summary>
-        public Aushub(bool isUnchecked, string eintrag)
+        public Aushub(bool isChecked, string eintrag)
         {
-            isChecked = isUnchecked;
+            this.isChecked = isChecked;
             Eintrag = eintrag;
         }
 

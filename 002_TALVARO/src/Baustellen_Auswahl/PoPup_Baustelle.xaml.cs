@@ -120,10 +120,8 @@ namespace TALVARO.Baustellen_Auswahl
         {      
             if (LBX_bau.SelectedIndex != -1)
             {         
-                Baustelle = (string)LBX_bau.SelectedItem.ToString();
-                itemOldBaustelle = null;
-                string save = LBX_bau.SelectedItem as string;
-                itemOldBaustelle = save;
+                Baustelle = LBX_bau.SelectedItem.ToString();
+                itemOldBaustelle = LBX_bau.SelectedItem as string;
                 styleListBoxItem();
             }
         }

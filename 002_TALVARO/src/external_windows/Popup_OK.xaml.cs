@@ -27,7 +27,6 @@ namespace TALVARO.external_windows
             Controller.AushubUserControlAdd = new UserControl_Aushub_add();
             Controller.AushubUserControlAdd.aushubAddDelegate = new AushubAddDelegate(Controller.AushubAddController);
             ITC_popub_aushub.Items.Add(Controller.AushubUserControlAdd);
-            MainWindow MainVar = Application.Current.MainWindow as MainWindow;
             (Application.Current.MainWindow as MainWindow).m_clOBMENOTemplate.TXT_work.Text = "hier";
             
 

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using System.Windows.Input;
 
 using TALVARO.Basisklassen;
 using System.ComponentModel;
@@ -37,8 +36,7 @@ namespace TALVARO.userControls
         //auf ToughPad sollen touchscreenfähige Textbox angezeigt werden
         public void ucUmToughPad()
         {
-           bool tpisUsed = Controller.IsToughpadStatic;
-            if (tpisUsed) ucUmClickTxtComBnd();
+            if (Controller.IsToughpadStatic) ucUmClickTxtComBnd();
         }
 
         private void ucUmClickTxtComBnd()
